@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace FinalProject {
   public class Position
   {
