@@ -127,7 +127,6 @@ namespace FinalProject
       while(true)
       {
 
-        opp_move = -1;
         opp_move = Console.Read()-48;
         if (opp_move <= -1)
           continue;
